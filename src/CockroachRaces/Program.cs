@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace CockroachRaces
+{
+    static class Program
+    {
+        private const int StartTraceNumber = 9;
+
+        static void Main(string[] args)
+        {
+            int participantsCount;
+            try
+            {
+                participantsCount = Dialog.ShowVelcomDIalog();
+            }
+            catch (Exception)
+            {
+                Console.WriteLine();
+                Console.WriteLine("\tyou've put incorrect data.");
+                Console.ReadLine();
+                return;
+            }
+
+            List<Cockroach> cockroaches = new List<Cockroach>();
+            
+            for (int i = StartTraceNumber; i < StartTraceNumber + participantsCount; i++)
+            {
+                cockroaches.Add(new Cockroach(i));
+                Thread.Sleep(30);
+                Console.SetCursorPosition(77, i);
+                Console.Write('!');
+            }
+
+            Race race = new Race(cockroaches);
+            race.FirstStap();
+      
+            Console.ReadLine();
+            Console.ReadLine();
+
+            race.GoGoGo();
+            
+            Console.WriteLine();
+            Console.WriteLine();
+
+            Console.ReadLine();
+        }
+    }
+}
