@@ -31,7 +31,7 @@ namespace CockroachRaces
             while (Steps.Sum() < _maxStepsSum)
             {
                 currentNumber = rnd.Next(-6, 11);
-                Steps.Add(Steps.Sum() - currentNumber > 0 ? currentNumber : Math.Abs(currentNumber));
+                Steps.Add(Steps.Sum() + currentNumber > 0 ? currentNumber : Math.Abs(currentNumber));
             }
 
             if (Steps.Sum() > _maxStepsSum)

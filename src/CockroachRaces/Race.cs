@@ -39,7 +39,7 @@ namespace CockroachRaces
                     {
                         if (cockroach.CurrentPosition + cockroach.Steps[i] > 0 &&
                             !cockroach.IsWinner &&
-                            cockroach.CurrentPosition + cockroach.Steps[i] < 77)
+                            cockroach.CurrentPosition + cockroach.Steps[i] <= 77)
                         {
                             ClearLine(cockroach.TrackOnTop);
 
