@@ -36,8 +36,7 @@ namespace CockroachRaces
 
             if (Steps.Sum() > _maxStepsSum)
             {
-                var maxStep = Steps.Max();
-                Steps.Remove(maxStep);
+                Steps.RemoveAt(Steps.Count - 1);
                 Steps.Add(_maxStepsSum - Steps.Sum());
             }
         }

@@ -68,5 +68,18 @@ namespace CockroachRaces.Tests
                 Assert.Equal(75, new Cockroach(track).Steps.Sum());
             }
         }
+
+        [Fact]
+        public void StepsNeverTakeTheCockroachBehindTheStart()
+        {
+            for (int track = 0; track < 2000; track++)
+            {
+                var steps = new Cockroach(track).Steps;
+                for (int i = 1; i <= steps.Count; i++)
+                {
+                    Assert.True(steps.Take(i).Sum() >= 0, $"track {track}: {string.Join(",", steps)}");
+                }
+            }
+        }
     }
 }
