@@ -4,7 +4,7 @@ namespace CockroachRaces
 {
     public static class Dialog
     {
-        public static int ShowVelcomDIalog()
+        public static int ShowWelcomeDialog()
         {
             Console.WriteLine();
             Console.WriteLine("Cockroach Races:".PadLeft(40, ' '));

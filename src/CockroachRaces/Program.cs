@@ -13,7 +13,7 @@ namespace CockroachRaces
             int participantsCount;
             try
             {
-                participantsCount = Dialog.ShowVelcomDIalog();
+                participantsCount = Dialog.ShowWelcomeDialog();
             }
             catch (Exception)
             {
