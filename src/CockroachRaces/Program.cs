@@ -34,7 +34,7 @@ namespace CockroachRaces
             }
 
             Race race = new Race(cockroaches);
-            race.FirstStap();
+            race.FirstStep();
       
             Console.ReadLine();
             Console.ReadLine();

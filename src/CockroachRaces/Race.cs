@@ -17,7 +17,7 @@ namespace CockroachRaces
             _cockroaches = cockroaches;
         }
 
-        public void FirstStap()
+        public void FirstStep()
         {
             foreach (var cockroach in _cockroaches)
             {

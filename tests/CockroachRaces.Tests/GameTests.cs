@@ -50,7 +50,7 @@ namespace CockroachRaces.Tests
                 cockroach.Steps.Add(Cockroach._maxStepsSum);
             }
             var race = new Race(cockroaches);
-            race.FirstStap();
+            race.FirstStep();
 
             race.GoGoGo();
 
