@@ -6,7 +6,7 @@ namespace CockroachRaces
 {
     static class Program
     {
-        private const int StartTraceNumber = 9;
+        private const int StartTrackNumber = 9;
 
         static void Main(string[] args)
         {
@@ -25,7 +25,7 @@ namespace CockroachRaces
 
             List<Cockroach> cockroaches = new List<Cockroach>();
             
-            for (int i = StartTraceNumber; i < StartTraceNumber + participantsCount; i++)
+            for (int i = StartTrackNumber; i < StartTrackNumber + participantsCount; i++)
             {
                 cockroaches.Add(new Cockroach(i));
                 Thread.Sleep(30);
